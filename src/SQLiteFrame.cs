@@ -38,14 +38,18 @@ namespace SQLiteWrapper
         //Tworzy tablicę dla struktury bazy danych (tabeli)
         public void CreateTable(string tableName, string tableColumns)
         {
-            SQLiteCommand dbCmd = new SQLiteCommand(string.Format(@"CREATE TABLE IF NOT EXISTS {0} ({1})", tableName, tableColumns), dBConn);
+            using SQLiteCommand dbCmd = new SQLiteCommand(string.Format(@"CREATE TABLE IF NOT EXISTS {0} ({1})", tableName, tableColumns), dBConn);
             dbCmd.ExecuteNonQuery();
         }
 
         //Dodaj rekord do bazy danych tabela, nazwa kolumny, wartość
+        //Wartości po przecinku, jedna na kolumnę, idą jako parametry (przecinek może mieć tylko ostatnia)
         public void AddSQLRecord(string tableName, string tableColumns, string recordData)
         {
-            SQLiteCommand dbCmd = new SQLiteCommand(string.Format(@"INSERT INTO {0} ({1}) VALUES ({2})", tableName, tableColumns, recordData), dBConn);
+            string[] values = recordData.Split(',', tableColumns.Split(',').Length);
+            using SQLiteCommand dbCmd = new SQLiteCommand(string.Format(@"INSERT INTO {0} ({1}) VALUES ({2})", tableName, tableColumns, string.Join(", ", System.Linq.Enumerable.Repeat("?", values.Length))), dBConn);
+            foreach (string value in values)
+                dbCmd.Parameters.AddWithValue(null, value.Trim());
             dbCmd.ExecuteNonQuery();
         }
 
@@ -58,7 +62,7 @@ namespace SQLiteWrapper
 
         public void ExecuteGeneralQueries(string query)
         {
-            SQLiteCommand sqlc = new SQLiteCommand(query, dBConn);
+            using SQLiteCommand sqlc = new SQLiteCommand(query, dBConn);
             ExecuteNonQuery(sqlc);
         }
 

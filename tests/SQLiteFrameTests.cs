@@ -21,8 +21,8 @@ public class SQLiteFrameTests
     {
         var db = new SQLiteFrame(file);
         db.CreateTable("t", "id INTEGER, name TEXT");
-        db.AddSQLRecord("t", "id, name", "1, 'a'");
-        db.AddSQLRecord("t", "id, name", "2, 'b'");
+        db.AddSQLRecord("t", "id, name", "1, a");
+        db.AddSQLRecord("t", "id, name", "2, b");
         return db;
     }
 
@@ -44,7 +44,12 @@ public class SQLiteFrameTests
     }
 
     [Fact]
-    public void AddedRowsAreAllReadBack() => Assert.Equal(new[] { "1:a", "2:b" }, Rows(WithRows(NewFile())));
+    public void AddedRowsAreAllReadBack()
+    {
+        var db = WithRows(NewFile());
+        db.AddSQLRecord("t", "id, name", "3, O'Brien, Jan");
+        Assert.Equal(new[] { "1:a", "2:b", "3:O'Brien, Jan" }, Rows(db));
+    }
 
     [Fact]
     public void GeneralQueriesShowInGetAllData()
