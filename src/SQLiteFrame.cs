@@ -14,7 +14,7 @@ namespace SQLiteWrapper
         {
             this.dataBase = dataBase;
 
-            //Create plik w bazie danych
+            //Utwórz plik bazy danych
             if (!System.IO.File.Exists(dataBase))
             {
                 SQLiteConnection.CreateFile(dataBase);
